@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Carries no state or behaviour of its own.
+/// </summary>
+public class SelectionObject : MonoBehaviour
+{
+	public SelectionObject() {}
+}
