@@ -11,14 +11,14 @@ public class FollowWorldTarget : MonoBehaviour {
 		if (target!=null) {
 			if(target.gameObject.activeInHierarchy){
 				if(hidden){
-					NGUITools.SetActiveSelf(this.gameObject,true);
+					NGUITools.SetActiveChildren(this.gameObject,true);
 					hidden = false;
 				}
 				// Map world to screen via the main camera, then back through the GUI camera.
 				this.transform.position = GuiBase.GuiCamera.ScreenToWorldPoint(Camera.main.WorldToScreenPoint(target.position));
 			}else if(!hidden){
 				hidden = true;
-				NGUITools.SetActiveSelf(this.gameObject,false);
+				NGUITools.SetActiveChildren(this.gameObject,false);
 			}
 		}
 	}

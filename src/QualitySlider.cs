@@ -128,7 +128,6 @@ public class QualitySlider : MonoBehaviour
 		if(current != selectedQualityLevel)
 		{
 			QualityDetection.SetQuality(selectedQualityLevel, false, true);
-			selectedQualityLevel = current;
 		}
 	}
 }

@@ -103,6 +103,7 @@ public class SpecialSaleManager : MonoBehaviour
         PlayerPrefs.SetInt(PREFS_COOLDOWN, cooldownTill);
 
         StartCoroutine(DurationTimer(activeTill));
+        UpdateSalesButton();
     }
 
     /// <summary>

@@ -1,0 +1,6 @@
+public enum BonusKind
+{
+	VipBonusRubies,
+	ChainedBonus,
+	RegistrationBonus
+}

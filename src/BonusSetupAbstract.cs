@@ -1,0 +1,4 @@
+public abstract class BonusSetupAbstract
+{
+	public abstract Bonus GetBonus(BonusKind bonusKind);
+}

@@ -1,0 +1,6 @@
+public enum Campaign
+{
+	CandyTown,
+	JellyLake,
+	ChocolateHills
+}

@@ -1,0 +1,4 @@
+public class CellConfig
+{
+	public ColorKind startColor;
+}

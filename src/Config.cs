@@ -1,0 +1,7 @@
+/// <summary>
+/// Settings of the build.
+/// </summary>
+public class Config
+{
+	public string bundleID = "com.example.candies";
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// The level editor.
+/// </summary>
+public class EditorGui
+{
+	/// <summary>
+	/// The level open in the editor.
+	/// </summary>
+	public LevelConfigAbstract level;
+}

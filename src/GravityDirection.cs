@@ -1,0 +1,7 @@
+public enum GravityDirection
+{
+	Down,
+	Up,
+	Left,
+	Right
+}

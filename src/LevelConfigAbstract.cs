@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class LevelConfigAbstract : MonoBehaviour
+{
+	public string Name;
+}

@@ -1,0 +1,5 @@
+public enum PartnerKind
+{
+	None,
+	Facebook
+}

@@ -1,0 +1,7 @@
+public enum PurchaseKind
+{
+	None,
+	Rubies100,
+	Rubies500,
+	SaleRubies500
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class Row
+{
+	public List<CellConfig> cells = new List<CellConfig>();
+}

@@ -1,0 +1,4 @@
+public static class ScoresSetup
+{
+	public static int normalCandyKill = 20;
+}

@@ -1,0 +1,7 @@
+public enum SpellKind
+{
+	Shuffle,
+	Joker,
+	Mega,
+	Killer
+}

@@ -1,0 +1,6 @@
+public enum TransactionType
+{
+	Purchase,
+	Booster,
+	PassGate
+}
