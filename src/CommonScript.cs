@@ -90,8 +90,6 @@ public class CommonScript:MonoBehaviour {
 	{
 		float timeNow = Time.realtimeSinceStartup;
 		float timeSampled = timeNow - lastUpdate;
-		
-		++frames;
 
 		if (timeSampled > UpdateInterval)
 		{
@@ -101,6 +99,8 @@ public class CommonScript:MonoBehaviour {
 			lastUpdate = Time.realtimeSinceStartup;
 			frames = 0;
 		}
+
+		++frames;
 	}
 	
 	private void OnGUI()
