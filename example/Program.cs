@@ -1,8 +1,8 @@
 // The start: does what the engine and the scene file would do. It makes the scene's objects, runs
 // a few seconds of frames, presses Alt+Return, loses and regains the focus, clicks the technical
-// help button, and prints what is on the screen and the log.
+// help button, and prints what is on the screen: the GUI labels, with the log that Reporter draws,
+// and the active UILabels.
 using System;
-using System.IO;
 using UnityEngine;
 
 static class Program
@@ -80,8 +80,5 @@ static class Program
 		Console.WriteLine("== Screen ==");
 		foreach (string label in GUILayout.labels) Console.WriteLine(label);
 		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>()) Console.WriteLine("[" + label.name + "] " + label.text);
-		Console.WriteLine();
-		Console.WriteLine("== Log file ==");
-		Console.Write(File.ReadAllText(Path.Combine(Application.persistentDataPath, "game.log")));
 	}
 }
