@@ -24,6 +24,8 @@ public class QualitySlider : MonoBehaviour
 
 	void Awake()
 	{
+		selectedQualityLevel = QualityDetection.GetLevel();
+
 		if(slider == null)
 			slider = GetComponent<UIProgressBar>();
 
@@ -33,8 +35,6 @@ public class QualitySlider : MonoBehaviour
 
 			return;
 		}
-
-		selectedQualityLevel = QualityDetection.GetLevel();
 
 		//Set names for quality levels.
 		int i = 0;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -131,6 +132,21 @@ public class CommonScriptTests : GameTest
 		slider.gameObject.SetActive(false);
 		Object.Destroy(slider.gameObject);
 		PlayerLoop.Frame();
+		Assert.Equal(Quality.High, QualityDetection.GetQualityLevel());
+		Assert.Equal(2, Prefs.GetInt(PrefsKind.Quality));
+	}
+
+	[Fact]
+	public void ASliderWithoutItsBarKeepsThePlayersQuality()
+	{
+		QualityDetection.SetQuality(2, false, true);
+		List<string> log = CaptureLog();
+		GameObject panel = new GameObject("QualityPanel");
+		panel.AddComponent<QualitySlider>();
+		panel.SetActive(false);
+		Object.Destroy(panel);
+		PlayerLoop.Frame();
+		Assert.Contains("No slider found!", log);
 		Assert.Equal(Quality.High, QualityDetection.GetQualityLevel());
 		Assert.Equal(2, Prefs.GetInt(PrefsKind.Quality));
 	}
