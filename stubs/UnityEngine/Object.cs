@@ -216,7 +216,7 @@ namespace UnityEngine
 				awoken = true;
 				PlayerLoop.Send(this, "Awake");
 			}
-			bool shouldLive = active && isEnabled && awoken && !destroyed;
+			bool shouldLive = active && isEnabled && awoken;
 			if (shouldLive != live)
 			{
 				live = shouldLive;
