@@ -116,7 +116,7 @@ public static class Cloner {
 							
 							field.SetValue(destination, listCloned);
 						}  else {
-							System.Object clonedField = Clone(fieldValue, fieldType);
+							System.Object clonedField = Clone(fieldValue, fieldValue.GetType());
 							field.SetValue(destination, clonedField);
 						}
 					}

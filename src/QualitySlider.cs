@@ -118,7 +118,7 @@ public class QualitySlider : MonoBehaviour
 	{
 		string tmp = qualityNames[selectedQualityLevel];
 
-		QualityLabel.text = tmp;
+		QualityLabel.text = string.Format(Localization.Get("QualityName"), tmp);
 	}
 
 	private void ApplyQualityLevel()

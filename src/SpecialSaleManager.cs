@@ -306,6 +306,7 @@ public class SpecialSaleManager : MonoBehaviour
             if (www.error != null)
             {
                 Debug.Log(www.error);
+                www.Dispose();
             }
             else
             {

@@ -126,7 +126,7 @@ public class CommonScriptTests : GameTest
 		Assert.Equal("Quality: Low", slider.QualityLabel.text);
 		Assert.Equal(4, bar.numberOfSteps);
 		bar.value = 0.6f;
-		Assert.Equal("High", slider.QualityLabel.text);
+		Assert.Equal("Quality: High", slider.QualityLabel.text);
 		slider.AutoDetectCheckbox.value = true;
 		Assert.True(QualityDetection.IsAutotuneQuality());
 		slider.gameObject.SetActive(false);
@@ -159,7 +159,7 @@ public class CommonScriptTests : GameTest
 		QualitySlider slider = MakeQualitySlider();
 		slider.GetComponent<UIProgressBar>().value = 0.5f;
 		slider.GetComponent<UIProgressBar>().value = value;
-		Assert.Equal(name, slider.QualityLabel.text);
+		Assert.Equal("Quality: " + name, slider.QualityLabel.text);
 	}
 
 	[Fact]

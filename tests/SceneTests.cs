@@ -138,6 +138,8 @@ public class SceneTests : GameTest
 
 	class Item { public int value; }
 
+	class DerivedItem : Item { public int extra; }
+
 	class Copyable
 	{
 		public Copyable Clone() { return new Copyable(); }
@@ -151,6 +153,7 @@ public class SceneTests : GameTest
 	class Holder
 	{
 		public Item nested;
+		public Item derived;
 		public List<Item> list;
 		public Dictionary<Item, Item> map;
 		public HashSet<Item> set;
@@ -179,7 +182,9 @@ public class SceneTests : GameTest
 		source.map = new Dictionary<Item, Item> { { key, value } };
 		source.set = new HashSet<Item> { element };
 		source.number = 7;
+		source.derived = new DerivedItem { extra = 3 };
 		Holder copy = Cloner.Clone(source);
+		Assert.Equal(3, ((DerivedItem)copy.derived).extra);
 		Assert.NotSame(source.nested, copy.nested);
 		Assert.Equal(5, copy.nested.value);
 		Assert.NotSame(source.list, copy.list);
