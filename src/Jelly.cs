@@ -4,9 +4,9 @@ public class Jelly : AbstractJelly {
 	private int layers;
 	
 	// Use this for initialization
-	public virtual void ManualStart(Cell cell1, int layers1) {
-		layers = layers1;
-		base.ManualStart(cell1);
+	public virtual void ManualStart(Cell cell, int layers) {
+		this.layers = layers;
+		base.ManualStart(cell);
 	}
 	
 	public override void OnCandyKilled()

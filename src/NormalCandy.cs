@@ -4,9 +4,9 @@ public class NormalCandy : ColorCandy
 
 	public NormalCandy() {}
 
-	public void ManualStart(Cell cell, ColorKind color, CellConfig initialConfig2)
+	public void ManualStart(Cell cell, ColorKind color, CellConfig initialConfig)
 	{
-		initialConfig = initialConfig2;
+		this.initialConfig = initialConfig;
 		ManualStart(cell, color);
 	}
 
