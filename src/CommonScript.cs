@@ -74,7 +74,7 @@ public class CommonScript:MonoBehaviour {
 		fps = -1;
 		
 		style = new GUIStyle();
-		style.fontSize= (int)40 ;
+		style.fontSize = 40;
 	}
 
 	private void Update()

@@ -46,9 +46,7 @@ public class QualitySlider : MonoBehaviour
 			i++;
 		}
 
-		int max = qualityNames.Count;
-
-		slider.numberOfSteps = max;
+		slider.numberOfSteps = qualityNames.Count;
 
 		QualityLabel.text = string.Format(Localization.Get("QualityName"), qualityNames [QualityDetection.GetLevel()] );
 
@@ -116,9 +114,7 @@ public class QualitySlider : MonoBehaviour
 
 	private void UpdateQualityLevelName()
 	{
-		string tmp = qualityNames[selectedQualityLevel];
-
-		QualityLabel.text = string.Format(Localization.Get("QualityName"), tmp);
+		QualityLabel.text = string.Format(Localization.Get("QualityName"), qualityNames[selectedQualityLevel]);
 	}
 
 	private void ApplyQualityLevel()

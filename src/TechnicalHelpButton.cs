@@ -16,7 +16,7 @@ public class TechnicalHelpButton : SimpleButton
 			Campaign c = item.Key;
 
 			// Each campaign gives one line such as "X=locked,NotCompleted,Available,Stars=0".
-			tempString += string.Empty + c + "=";
+			tempString += c + "=";
 
 			if(ProgressLogic.IsCampaignUnlocked(c))
 			{
